@@ -65,6 +65,8 @@ namespace PKNKApplication.Mainframe
 
         private ApplicationController()
         {
+            timer = new System.Timers.Timer(TimeSwap);
+            timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
         }
 
 		#region IApplicationControler Members
@@ -710,6 +712,7 @@ namespace PKNKApplication.Mainframe
             UserEntity user = null;
             setUser(ref user);
             ActiveModule("MD_LOGIN");
+            timer.Start();
         }
 
         public void LoginSuccess()

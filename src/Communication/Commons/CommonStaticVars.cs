@@ -1,0 +1,9 @@
+using System;
+
+namespace Communication.Commons
+{
+    public class CommonStaticVars
+    {
+        public static IntPtr MainframeHandle = IntPtr.Zero;
+    }
+}

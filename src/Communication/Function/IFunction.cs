@@ -1,0 +1,7 @@
+namespace Communication.Function
+{
+    public interface IFunction
+    {
+        string FunctionID { get; }
+    }
+}

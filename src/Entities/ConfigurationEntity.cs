@@ -1,0 +1,7 @@
+namespace Entities
+{
+    public class ConfigurationEntity
+    {
+        public string ConfigurationValue { get; set; }
+    }
+}

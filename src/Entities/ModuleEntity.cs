@@ -1,0 +1,8 @@
+namespace Entities
+{
+    public class ModuleEntity
+    {
+        public string Id { get; set; }
+        public string ModuleName { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace ExControls
+{
+    public class ExDateTimePicker : ExDateEditor
+    {
+        public DateTime? Value
+        {
+            get { return getDate(); }
+            set { setDate(value); }
+        }
+    }
+}

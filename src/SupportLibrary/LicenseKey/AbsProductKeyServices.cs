@@ -1,0 +1,9 @@
+using DllProductCodeGenerator;
+
+namespace SupportLibrary.LicenseKey
+{
+    public abstract class AbsProductKeyServices
+    {
+        public abstract ProductCode DecodeFromDB();
+    }
+}

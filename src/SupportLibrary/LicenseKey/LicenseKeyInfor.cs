@@ -1,0 +1,10 @@
+namespace SupportLibrary.LicenseKey
+{
+    /// <summary>
+    /// Chuc nang duoc mo ngay khi dang nhap
+    /// </summary>
+    public class LicenseKeyInfor
+    {
+        public string FunctionID { get; set; }
+    }
+}

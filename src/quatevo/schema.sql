@@ -1,0 +1,52 @@
+-- Co so du lieu cua quatevo (MySQL/MariaDB, utf8mb4)
+SET NAMES utf8mb4;
+
+CREATE TABLE modules (
+    Id VARCHAR(20) NOT NULL PRIMARY KEY,
+    ModuleName VARCHAR(100) NOT NULL,
+    OrderNo INT NOT NULL DEFAULT 0,
+    Active TINYINT NOT NULL DEFAULT 1
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE functions (
+    Id VARCHAR(20) NOT NULL PRIMARY KEY,
+    ModuleId VARCHAR(20) NOT NULL,
+    FunctionName VARCHAR(100) NOT NULL,
+    OrderNo INT NOT NULL DEFAULT 0,
+    Displayed INT NOT NULL DEFAULT 1
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE users (
+    UserName VARCHAR(50) NOT NULL PRIMARY KEY,
+    Password VARCHAR(50) NOT NULL,
+    FullName VARCHAR(100) NOT NULL,
+    IsAdmin TINYINT NOT NULL DEFAULT 0
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE professions (
+    Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ProfessionName VARCHAR(100) NOT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE patients (
+    Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FirstName VARCHAR(100) NOT NULL,
+    Name VARCHAR(50) NOT NULL,
+    Sex TINYINT NOT NULL DEFAULT 1,
+    BirthDay DATE NULL,
+    Year VARCHAR(4) NOT NULL DEFAULT '',
+    Age INT NOT NULL DEFAULT 0,
+    Address VARCHAR(255) NOT NULL DEFAULT '',
+    Phone VARCHAR(20) NOT NULL DEFAULT '',
+    MobiPhone VARCHAR(20) NOT NULL DEFAULT '',
+    ProfessionId INT NOT NULL DEFAULT 0,
+    Active TINYINT NOT NULL DEFAULT 1
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE configurations (
+    ConfigurationName VARCHAR(50) NOT NULL PRIMARY KEY,
+    ConfigurationValue TEXT NOT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+INSERT INTO modules (Id, ModuleName, OrderNo) VALUES ('MD_LOGIN', 'Đăng nhập', 0);
+INSERT INTO users (UserName, Password, FullName, IsAdmin) VALUES ('admin', 'admin', 'Quản trị hệ thống', 1);
