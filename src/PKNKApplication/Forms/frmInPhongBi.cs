@@ -453,9 +453,9 @@ namespace PKNKApplication.Forms
                     for (int i = 0; i < lv_Patient_Selected.Items.Count; i++)
                     {
                         tbInPhongBis.tbInPhongBi.AddtbInPhongBiRow(lv_Patient_Selected.Items[i].SubItems[1].Text.ToString(), lv_Patient_Selected.Items[i].SubItems[4].Text.ToString(),txtGhiChu.Text);
-                        crystalInPhongBi.SetDataSource(tbInPhongBis);
-                        crystalInPhongBi.PrintToPrinter(1, false, 1, 1);
                     }
+                    crystalInPhongBi.SetDataSource(tbInPhongBis);
+                    crystalInPhongBi.PrintToPrinter(1, false, 1, 1);
                 }
             }
             catch (CommonException)
