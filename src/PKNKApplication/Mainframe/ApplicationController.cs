@@ -829,7 +829,7 @@ namespace PKNKApplication.Mainframe
                     minModule = moduleList[j];
                     for (int k = j + 1; k < moduleList.Count; k++)
                     {
-                        if (moduleList[k].ModuleID != currentModule.ModuleID && moduleList[k].Dirty && moduleList[k].AccessCount < minModule.AccessCount)
+                        if (moduleList[k].ModuleID != currentModule.ModuleID && moduleList[k].Dirty && (!minModule.Dirty || moduleList[k].AccessCount < minModule.AccessCount))
                         {
                             minModule = moduleList[k];
                         }
