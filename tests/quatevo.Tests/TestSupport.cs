@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -93,6 +92,7 @@ namespace quatevo.Tests
             if (controler.MainframeView != null) controler.MainframeView.Dispose();
             controler.MainframeView = new PKNKApplication.Mainframe.Mainframe();
             Assert.True(controler.LoadData());
+            File.Delete(SystemDat);
             controler.EnableAutomaticBackup(false);
             controler.MainframeView.Show();
             return controler;
