@@ -15,7 +15,7 @@ namespace ISevicesLib.Factories
         /// </summary>
         public static bool InitServices(ConnectInfo connectInfo, string type, string assembly)
         {
-            AbstractServiceFactory factory = (AbstractServiceFactory)Assembly.Load(assembly).CreateInstance(type, false);
+            AbstractServiceFactory factory = (AbstractServiceFactory)Activator.CreateInstance(Assembly.Load(assembly).GetType(type, true));
             try
             {
                 factory.Connect(connectInfo);
