@@ -39,26 +39,23 @@ namespace quatevo.Tests
             return new ConnectInfo(Server, 3306, DB_NAME, User, password);
         }
 
-        public static void Exec(string sql)
+        /// <summary>
+        /// Runs the statements; the first value of the first row they return, if any
+        /// </summary>
+        public static object Exec(string sql)
         {
             string connection = "Server=" + Server + ";User ID=" + User + ";Password=" + Password + ";CharSet=utf8mb4";
             using (MySqlConnection conn = new MySqlConnection(connection))
             using (MySqlCommand cmd = new MySqlCommand(sql, conn))
             {
                 conn.Open();
-                cmd.ExecuteNonQuery();
+                return cmd.ExecuteScalar();
             }
         }
 
         public static object Scalar(string sql)
         {
-            string connection = "Server=" + Server + ";Database=" + DB_NAME + ";User ID=" + User + ";Password=" + Password + ";CharSet=utf8mb4";
-            using (MySqlConnection conn = new MySqlConnection(connection))
-            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-            {
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
+            return Exec("USE " + DB_NAME + "; " + sql);
         }
 
         /// <summary>
