@@ -128,6 +128,7 @@ namespace quatevo.Tests
             Patients.Items[1].Selected = true;
             Click("bt_Select");
             TestSupport.Control<TextBox>(form, "txtGhiChu").Text = "Chúc mừng năm mới";
+            Selected.SelectedItems.Clear();
             TextWriter console = Console.Out;
             StringWriter printed = new StringWriter();
             Console.SetOut(printed);

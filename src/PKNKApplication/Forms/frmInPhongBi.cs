@@ -448,7 +448,7 @@ namespace PKNKApplication.Forms
                 }
                 quatevo.Forms.crystalInPhongBi crystalInPhongBi = new quatevo.Forms.crystalInPhongBi();
                 dsInPhongBi tbInPhongBis = new dsInPhongBi();              
-                if (lv_Patient_Selected.SelectedItems.Count > 0)
+                if (lv_Patient_Selected.Items.Count > 0)
                 {
                     for (int i = 0; i < lv_Patient_Selected.Items.Count; i++)
                     {
