@@ -64,13 +64,16 @@ namespace quatevo.Tests
         [Fact]
         public void HardLogOut_closes_the_other_windows()
         {
+            controler.HardLogOut();
+            Assert.True(LoginForm.Visible);
+
             Login("admin", "admin");
-            Form other = new Form();
-            other.Show();
+            Form[] others = { new Form(), new Form() };
+            foreach (Form other in others) other.Show();
 
             controler.HardLogOut();
 
-            Assert.True(other.IsDisposed);
+            Assert.All(others, other => Assert.True(other.IsDisposed));
             Assert.False(controler.MainframeView.IsDisposed);
             Assert.Null(controler.getUser());
             Assert.True(LoginForm.Visible);

@@ -737,9 +737,9 @@ namespace PKNKApplication.Mainframe
         {
             //dieu kien them vao de thoat form chat QUATEVO
             hardexit = true;
-            for (int i = 0; i < System.Windows.Forms.Application.OpenForms.Count; i++)
+            for (int i = System.Windows.Forms.Application.OpenForms.Count - 1; i >= 0; i--)
             {
-                if (System.Windows.Forms.Application.OpenForms[i] != (System.Windows.Forms.Form)getMainframeControler().MainframeView)
+                if (System.Windows.Forms.Application.OpenForms[i] != (System.Windows.Forms.Form)getMainframeControler().MainframeView && System.Windows.Forms.Application.OpenForms[i].TopLevel)
                 {
                     System.Windows.Forms.Application.OpenForms[i].Close();
                 }
