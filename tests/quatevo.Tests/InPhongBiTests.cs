@@ -80,6 +80,8 @@ namespace quatevo.Tests
             Assert.Equal(new[] { "Nguyễn Văn An", "Lê Văn Cường" }, Names(Patients));
             Search("000003", "");
             Assert.Equal(new[] { "Lê Văn Cường" }, Names(Patients));
+            Assert.Equal(new[] { "Mã bệnh nhân phải là số!" }, TestSupport.Messages(() => Search("abc", "")));
+            Assert.Equal(new[] { "Lê Văn Cường" }, Names(Patients));
 
             ComboBox professions = TestSupport.Control<ComboBox>(form, "cbbProfession");
             professions.SelectedIndex = 2;

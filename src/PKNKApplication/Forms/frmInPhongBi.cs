@@ -533,7 +533,13 @@ namespace PKNKApplication.Forms
             }
             else
             {
-                lstPatient = SelectPatientByPatientID(lstPatient, Convert.ToInt32(txtMaBenhNhan.Text));
+                int patientID;
+                if (!int.TryParse(txtMaBenhNhan.Text, out patientID))
+                {
+                    MessageBox.Show("Mã bệnh nhân phải là số!", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                lstPatient = SelectPatientByPatientID(lstPatient, patientID);
                 LoadListViewPatient(lstPatient);
             }
         }
