@@ -18,7 +18,7 @@ CREATE TABLE functions (
 
 CREATE TABLE users (
     UserName VARCHAR(50) NOT NULL PRIMARY KEY,
-    Password VARCHAR(50) NOT NULL,
+    Password VARCHAR(100) NOT NULL,
     FullName VARCHAR(100) NOT NULL,
     IsAdmin TINYINT NOT NULL DEFAULT 0
 ) DEFAULT CHARSET = utf8mb4;
@@ -49,4 +49,4 @@ CREATE TABLE configurations (
 ) DEFAULT CHARSET = utf8mb4;
 
 INSERT INTO modules (Id, ModuleName, OrderNo) VALUES ('MD_LOGIN', 'Đăng nhập', 0);
-INSERT INTO users (UserName, Password, FullName, IsAdmin) VALUES ('admin', 'admin', 'Quản trị hệ thống', 1);
+INSERT INTO users (UserName, Password, FullName, IsAdmin) VALUES ('admin', '/tWtITd9yFfIiUJgIRJA7w==:fqStiQDXuUThM8X3htCdr+BJu/A76u4Y1OyHWwCDmio=', 'Quản trị hệ thống', 1);

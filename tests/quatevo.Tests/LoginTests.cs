@@ -34,6 +34,8 @@ namespace quatevo.Tests
             Assert.Equal(new[] { "Hãy nhập tên đăng nhập và mật khẩu!" }, Login("admin", ""));
             Assert.Equal(new[] { "Tên đăng nhập hoặc mật khẩu không đúng!" }, Login("admin", "sai"));
             Assert.Equal(new[] { "Tên đăng nhập hoặc mật khẩu không đúng!" }, Login("khong_co", "admin"));
+            string stored = (string)TestSupport.Scalar("SELECT Password FROM users WHERE UserName = 'admin'");
+            Assert.Equal(new[] { "Tên đăng nhập hoặc mật khẩu không đúng!" }, Login("admin", stored));
 
             Assert.Null(controler.getUser());
             Assert.True(LoginForm.Visible);

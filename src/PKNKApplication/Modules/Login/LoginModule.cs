@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 using Communication.Function;
 using Communication.Mainframe;
@@ -164,12 +165,26 @@ namespace PKNKApplication.Modules.Login
         {
             if (userName == "" || password == "") return "Hãy nhập tên đăng nhập và mật khẩu!";
             UserEntity user = AbstractServiceFactory.getServiceFactory().CreateParamServices().SelectUserByUserName(userName);
-            if (user == null || user.Password != password) return "Tên đăng nhập hoặc mật khẩu không đúng!";
+            if (user == null || !CheckPassword(password, user.Password)) return "Tên đăng nhập hoặc mật khẩu không đúng!";
             controler.setUser(ref user);
             controler.LoginSuccess();
             form.Hide();
             controler.ShowUserInfo();
             return null;
+        }
+
+        /// <summary>
+        /// Mat khau luu dang "salt:hash" (Base64, PBKDF2-SHA256, 10000 vong);
+        /// dong cu (co so du lieu, ban sao luu truoc do) con luu mat khau goc thi so sanh truc tiep
+        /// </summary>
+        private static bool CheckPassword(string password, string stored)
+        {
+            string[] parts = stored.Split(':');
+            if (parts.Length != 2) return stored == password;
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, Convert.FromBase64String(parts[0]), 10000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.GetBytes(32)) == parts[1];
+            }
         }
     }
 }
