@@ -68,9 +68,8 @@ namespace PKNKApplication.Forms
                             else lvi.SubItems.Add("Nữ");
                             if (listPatient[i].Year != "")
                             {
-                                int Types = 0;
-                                Types = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
-                                lvi.SubItems.Add(Types.ToString());
+                                int age = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
+                                lvi.SubItems.Add(age.ToString());
                             }
                             else
                             {
@@ -105,9 +104,8 @@ namespace PKNKApplication.Forms
                             else lvi.SubItems.Add("Nữ");
                             if (listPatient[i].Year != "")
                             {
-                                int Types = 0;
-                                Types = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
-                                lvi.SubItems.Add(Types.ToString());
+                                int age = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
+                                lvi.SubItems.Add(age.ToString());
                             }
                             else
                             {
@@ -161,9 +159,8 @@ namespace PKNKApplication.Forms
                             else lvi.SubItems.Add("Nữ");
                             if (listPatient[i].Year != "")
                             {
-                                int Types = 0;
-                                Types = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
-                                lvi.SubItems.Add(Types.ToString());
+                                int age = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
+                                lvi.SubItems.Add(age.ToString());
                             }
                             else
                             {
@@ -198,9 +195,8 @@ namespace PKNKApplication.Forms
                             else lvi.SubItems.Add("Nữ");
                             if (listPatient[i].Year != "")
                             {
-                                int Types = 0;
-                                Types = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
-                                lvi.SubItems.Add(Types.ToString());
+                                int age = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
+                                lvi.SubItems.Add(age.ToString());
                             }
                             else
                             {
@@ -253,9 +249,8 @@ namespace PKNKApplication.Forms
                         else lvi.SubItems.Add("Nữ");
                         if (listPatient[i].Year != "")
                         {
-                            int Types = 0;
-                            Types = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
-                            lvi.SubItems.Add(Types.ToString());
+                            int age = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
+                            lvi.SubItems.Add(age.ToString());
                         }
                         else
                         {
@@ -290,9 +285,8 @@ namespace PKNKApplication.Forms
                         else lvi.SubItems.Add("Nữ");
                         if (listPatient[i].Year != "")
                         {
-                            int Types = 0;
-                            Types = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
-                            lvi.SubItems.Add(Types.ToString());
+                            int age = DateTime.Now.Year - Convert.ToInt32(listPatient[i].Year);
+                            lvi.SubItems.Add(age.ToString());
                         }
                         else
                         {
