@@ -446,7 +446,7 @@ namespace PKNKApplication.Forms
                 {
                     for (int i = 0; i < lv_Patient_Selected.Items.Count; i++)
                     {
-                        tbInPhongBis.tbInPhongBi.AddtbInPhongBiRow(lv_Patient_Selected.Items[i].SubItems[1].Text.ToString(), lv_Patient_Selected.Items[i].SubItems[4].Text.ToString(),txtGhiChu.Text);
+                        tbInPhongBis.tbInPhongBi.AddtbInPhongBiRow(lv_Patient_Selected.Items[i].SubItems[1].Text, lv_Patient_Selected.Items[i].SubItems[4].Text,txtGhiChu.Text);
                     }
                     crystalInPhongBi.SetDataSource(tbInPhongBis);
                     crystalInPhongBi.PrintToPrinter(1, false, 1, 1);
@@ -586,8 +586,7 @@ namespace PKNKApplication.Forms
                 ISevicesLib.Factories.AbstractServiceFactory Factory = ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory();
                 ISevicesLib.IBusinessServices Services = Factory.CreateBusinessServices();
 
-                IList<PatientEntity> lstPatient = new List<PatientEntity>();
-                lstPatient = Services.SelectAllPatientByBirthDay(dtBirthDay.Day, dtBirthDay.Month, dtBirthDay.Year);
+                IList<PatientEntity> lstPatient = Services.SelectAllPatientByBirthDay(dtBirthDay.Day, dtBirthDay.Month, dtBirthDay.Year);
                 LoadListViewPatient(lstPatient);
 
             }
