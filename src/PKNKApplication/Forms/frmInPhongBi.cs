@@ -358,11 +358,11 @@ namespace PKNKApplication.Forms
         {
             if (lv_Patient.SelectedItems.Count > 0)
             {
-                PatientEntity dp = lv_Patient.SelectedItems[0].Tag as PatientEntity;
+                PatientEntity patient = lv_Patient.SelectedItems[0].Tag as PatientEntity;
                 bool enable = true;
                 for (int i = 0; i < lv_Patient_Selected.Items.Count; i++)
                 {
-                    if ((lv_Patient_Selected.Items[i].Tag as PatientEntity).Id == dp.Id)
+                    if ((lv_Patient_Selected.Items[i].Tag as PatientEntity).Id == patient.Id)
                     {
                         enable = false;
                         break;
@@ -370,7 +370,7 @@ namespace PKNKApplication.Forms
                 }
                 if (enable)
                 {
-                    AddPatient(dp);
+                    AddPatient(patient);
                 }
                 lv_Patient.SelectedItems[0].Remove();
             }
@@ -408,11 +408,11 @@ namespace PKNKApplication.Forms
         {
             if (lv_Patient_Selected.SelectedItems.Count > 0)
             {
-                PatientEntity dp = lv_Patient_Selected.SelectedItems[0].Tag as PatientEntity;
+                PatientEntity patient = lv_Patient_Selected.SelectedItems[0].Tag as PatientEntity;
                 bool enable = true;
                 for (int i = 0; i < lv_Patient.Items.Count; i++)
                 {
-                    if ((lv_Patient.Items[i].Tag as PatientEntity).Id == dp.Id)
+                    if ((lv_Patient.Items[i].Tag as PatientEntity).Id == patient.Id)
                     {
                         enable = false;
                         break;
@@ -420,7 +420,7 @@ namespace PKNKApplication.Forms
                 }
                 if (enable)
                 {
-                    RemovePatient(dp);
+                    RemovePatient(patient);
                 }
                 lv_Patient_Selected.SelectedItems[0].Remove();
             }
@@ -558,8 +558,8 @@ namespace PKNKApplication.Forms
                 ISevicesLib.IBusinessServices Services = Factory.CreateBusinessServices();
 
                 IList<PatientEntity> lstPatient = new List<PatientEntity>();
-                ProfessionEntity dp = cbbProfession.SelectedItem as ProfessionEntity;
-                if (dp != null) lstPatient = Services.SelectAllPatientByProfesionalID(dp.Id);
+                ProfessionEntity profession = cbbProfession.SelectedItem as ProfessionEntity;
+                if (profession != null) lstPatient = Services.SelectAllPatientByProfesionalID(profession.Id);
                 LoadListViewPatient(lstPatient);
 
             }
