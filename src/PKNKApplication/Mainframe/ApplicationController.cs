@@ -190,15 +190,12 @@ namespace PKNKApplication.Mainframe
 			}
 			set
 			{
-                UserEntity user = value;
-                EnvironmentVars.setCurrentUser(user);
-                user = value;
-                if (user != null && Mainframe.LicenseStartInfo != null)
+                EnvironmentVars.setCurrentUser(value);
+                if (value != null && Mainframe.LicenseStartInfo != null)
                 {
                     activeWithFunctionID(Mainframe.LicenseStartInfo.FunctionID);
                 }
-                user = value;
-                if (user == null)
+                if (value == null)
                 {
                     MainframeView.SetLogInItemText("&Đăng nhập");
                     ActiveModule("MD_LOGIN");
