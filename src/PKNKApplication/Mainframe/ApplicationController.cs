@@ -650,8 +650,6 @@ namespace PKNKApplication.Mainframe
                 warranty.Test();
                 splash.ShowInfo("Đang tải dữ liệu. Xin vui lòng chờ...");
 
-                listModule = new List<IModule>();
-
                 ModuleBusiness moduleBus = new ModuleBusiness();
                 listModule = moduleBus.getListModule(this);
 
@@ -736,7 +734,7 @@ namespace PKNKApplication.Mainframe
             hardexit = true;
             for (int i = System.Windows.Forms.Application.OpenForms.Count - 1; i >= 0; i--)
             {
-                if (System.Windows.Forms.Application.OpenForms[i] != (System.Windows.Forms.Form)getMainframeControler().MainframeView && System.Windows.Forms.Application.OpenForms[i].TopLevel)
+                if (System.Windows.Forms.Application.OpenForms[i] != getMainframeControler().MainframeView && System.Windows.Forms.Application.OpenForms[i].TopLevel)
                 {
                     System.Windows.Forms.Application.OpenForms[i].Close();
                 }
