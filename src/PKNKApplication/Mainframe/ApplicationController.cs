@@ -887,18 +887,18 @@ namespace PKNKApplication.Mainframe
         { 
             AbstractServiceFactory serFactory = AbstractServiceFactory.getServiceFactory();
             IModuleComponentServices comSer = serFactory.CreateModuleComponentServices();
-            IList<Entities.ModuleEntity> index = comSer.SelectAllModule(true);                           
+            IList<Entities.ModuleEntity> listModuleEntity = comSer.SelectAllModule(true);                           
             ModuleEntity mod = null;
-            IModule moduleId = null;
-            for (int i = 0; i < index.Count; i++)
+            IModule module = null;
+            for (int i = 0; i < listModuleEntity.Count; i++)
             {
-                mod = index[i];
+                mod = listModuleEntity[i];
                 if (mod == null) continue;
                 for (int j = 0; j < ListModule.Count; j++)
                 {
-                    moduleId = ListModule[j];
-                    if (moduleId == null) continue;
-                    if (moduleId.ModuleID == mod.Id)
+                    module = ListModule[j];
+                    if (module == null) continue;
+                    if (module.ModuleID == mod.Id)
                     {
                     }
                 }
@@ -948,15 +948,15 @@ namespace PKNKApplication.Mainframe
         {
             AbstractServiceFactory serFactory = AbstractServiceFactory.getServiceFactory();
             IModuleComponentServices comSer = serFactory.CreateModuleComponentServices();
-            IList<Entities.ModuleEntity> index = comSer.SelectAllModule(true);
-            for (int i = 0; i < index.Count; i++)
+            IList<Entities.ModuleEntity> listModuleEntity = comSer.SelectAllModule(true);
+            for (int i = 0; i < listModuleEntity.Count; i++)
             {
                 for (int j = 0; j < ListModule.Count; j++)
                 {
-                    if (ListModule[j].ModuleID == index[i].Id)
+                    if (ListModule[j].ModuleID == listModuleEntity[i].Id)
                     {                
                         if(ListModule[j].IsParamModule == true) break;
-                        MainframeView.AttachModuleToolBar(index[i], ListModule[j]);
+                        MainframeView.AttachModuleToolBar(listModuleEntity[i], ListModule[j]);
                         break;
                     }
                 }
@@ -967,18 +967,18 @@ namespace PKNKApplication.Mainframe
         {
             AbstractServiceFactory serFactory = AbstractServiceFactory.getServiceFactory();
             IModuleComponentServices comSer = serFactory.CreateModuleComponentServices();
-            IList<Entities.ModuleEntity> index = comSer.SelectAllModule(false);
-            for (int i = 0; i < index.Count; i++)
+            IList<Entities.ModuleEntity> listModuleEntity = comSer.SelectAllModule(false);
+            for (int i = 0; i < listModuleEntity.Count; i++)
             {
-                if (index[i].Id == "MD_LOGIN") 
+                if (listModuleEntity[i].Id == "MD_LOGIN") 
                     continue;
                 for (int j = 0; j < ListModule.Count; j++)
                 {
                     if (ListModule[j].IsParamModule == true) continue;
                     
-                    if (ListModule[j].ModuleID == index[i].Id)
+                    if (ListModule[j].ModuleID == listModuleEntity[i].Id)
                     {
-                        MainframeView.AttactModuleListToMenu(index[i], ListModule[j]);
+                        MainframeView.AttactModuleListToMenu(listModuleEntity[i], ListModule[j]);
                         break;
                     }
                 }
