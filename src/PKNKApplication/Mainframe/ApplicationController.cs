@@ -48,7 +48,7 @@ namespace PKNKApplication.Mainframe
     {
         private const int TimeSwap = 300000;
         private const int SleepTime = 1000;
-        private const int COUNT = 2;
+        private const int MIN_KEPT_MODULES = 2;
         static private ApplicationController mainframeControler = null;
         private System.Timers.Timer timer = null;
         private Color TOOLBARBUTTON_COLOR = Color.White;
@@ -806,7 +806,7 @@ namespace PKNKApplication.Mainframe
             int count = 0;
             for (int j = 0; j < moduleList.Count - 1; j++)
             {
-                if (ListModule.Count - count <= COUNT)
+                if (ListModule.Count - count <= MIN_KEPT_MODULES)
                 {
                      MainframeView.setProgressBarValue(moduleList.Count);
                      mainframe.setStatusText("Clean Completed");
@@ -845,15 +845,15 @@ namespace PKNKApplication.Mainframe
         public List<IModule> ListModuleOverTime()
         {
             List<IModule> overlist = new List<IModule>();
-            DateTime now = DateTime.Now;
+            DateTime overTime = DateTime.Now;
             for (int i = 0; i < ListModule.Count; i++)
             {
                 if (ListModule[i].ModuleID == currentModule.ModuleID)
                 {
                     continue;
                 }
-                now = ListModule[i].LastAccess.AddMilliseconds(TimeSwap);
-                if (ListModule[i].Dirty && now < DateTime.Now)
+                overTime = ListModule[i].LastAccess.AddMilliseconds(TimeSwap);
+                if (ListModule[i].Dirty && overTime < DateTime.Now)
                 {
                     overlist.Add(ListModule[i]);
                 }
