@@ -608,11 +608,11 @@ namespace PKNKApplication.Mainframe
             
 
             DBInfoEntity dbInfo = ConfigManager.getConfiguration().getConfig("DB_INFO") as DBInfoEntity;
-            string servicesFacototyType = ConfigurationManager.AppSettings["ServicesFactoryType"];
+            string servicesFactoryType = ConfigurationManager.AppSettings["ServicesFactoryType"];
             string servicesAssemblyName = ConfigurationManager.AppSettings["ServicesAssemblyName"];
 
             ISevicesLib.Factories.AbstractServiceFactory.ServicesAssemblyName = servicesAssemblyName;
-            ISevicesLib.Factories.AbstractServiceFactory.ServicesFactoryType = servicesFacototyType;
+            ISevicesLib.Factories.AbstractServiceFactory.ServicesFactoryType = servicesFactoryType;
             if (dbInfo == null)
             {
                 DialogResult result = splash.ShowDBInfo(dbInfo);
@@ -626,7 +626,7 @@ namespace PKNKApplication.Mainframe
                 try
                 {
                     ConnectInfo connectInfo = new ConnectInfo(dbInfo.Server, dbInfo.Port, dbInfo.DBName, dbInfo.UserName, dbInfo.DBPass);
-                    isDBChange = AbstractServiceFactory.InitServices(connectInfo, servicesFacototyType, servicesAssemblyName);
+                    isDBChange = AbstractServiceFactory.InitServices(connectInfo, servicesFactoryType, servicesAssemblyName);
                 }
                 catch (DBConnectionException)
                 {
