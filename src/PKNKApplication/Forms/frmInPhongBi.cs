@@ -442,15 +442,12 @@ namespace PKNKApplication.Forms
                 }
                 quatevo.Forms.crystalInPhongBi crystalInPhongBi = new quatevo.Forms.crystalInPhongBi();
                 dsInPhongBi tbInPhongBis = new dsInPhongBi();              
-                if (lv_Patient_Selected.Items.Count > 0)
+                for (int i = 0; i < lv_Patient_Selected.Items.Count; i++)
                 {
-                    for (int i = 0; i < lv_Patient_Selected.Items.Count; i++)
-                    {
-                        tbInPhongBis.tbInPhongBi.AddtbInPhongBiRow(lv_Patient_Selected.Items[i].SubItems[1].Text, lv_Patient_Selected.Items[i].SubItems[4].Text,txtGhiChu.Text);
-                    }
-                    crystalInPhongBi.SetDataSource(tbInPhongBis);
-                    crystalInPhongBi.PrintToPrinter(1, false, 1, 1);
+                    tbInPhongBis.tbInPhongBi.AddtbInPhongBiRow(lv_Patient_Selected.Items[i].SubItems[1].Text, lv_Patient_Selected.Items[i].SubItems[4].Text,txtGhiChu.Text);
                 }
+                crystalInPhongBi.SetDataSource(tbInPhongBis);
+                crystalInPhongBi.PrintToPrinter(1, false, 1, 1);
             }
             catch (CommonException)
             {
