@@ -845,14 +845,13 @@ namespace PKNKApplication.Mainframe
         public List<IModule> ListModuleOverTime()
         {
             List<IModule> overlist = new List<IModule>();
-            DateTime overTime = DateTime.Now;
             for (int i = 0; i < ListModule.Count; i++)
             {
                 if (ListModule[i].ModuleID == currentModule.ModuleID)
                 {
                     continue;
                 }
-                overTime = ListModule[i].LastAccess.AddMilliseconds(TimeSwap);
+                DateTime overTime = ListModule[i].LastAccess.AddMilliseconds(TimeSwap);
                 if (ListModule[i].Dirty && overTime < DateTime.Now)
                 {
                     overlist.Add(ListModule[i]);
